@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+namespace Right_Click_Shortcuts_Creator
+{
+    /// <summary>
+    /// Equality is by object identity, so two distinct entries with identical fields still count as
+    /// different.
+    /// </summary>
+    class ShortcutsComparer : IEqualityComparer<Shortcut>
+    {
+        public bool Equals(Shortcut x, Shortcut y)
+        {
+            return object.ReferenceEquals(x, y);
+        }
+
+        public int GetHashCode(Shortcut obj)
+        {
+            // XOR gives equal hashes when fields swap values; obj or any field being null throws.
+            return obj.KeyName.GetHashCode() ^
+                obj.Command.GetHashCode() ^
+                obj.Icon.GetHashCode() ^
+                obj.Name.GetHashCode();
+        }
+    }
+}
