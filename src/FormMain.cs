@@ -310,7 +310,10 @@ namespace Right_Click_Shortcuts_Creator
 				BrowsableAttribute isEnabledBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(propertyGrid.SelectedObject.GetType())["Separator"].Attributes[typeof(BrowsableAttribute)];
 				isEnabledBrowsableAttribute.GetType().GetField("Browsable", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(isEnabledBrowsableAttribute, ((ContextMenuObject)propertyGrid.SelectedObject).Parent != null);
 
+				// Mono's Refresh sets SelectedObjects again, which would call this handler again.
+				propertyGrid.SelectedObjectsChanged -= propertyGrid_SelectedObjectsChanged;
 				propertyGrid.Refresh();
+				propertyGrid.SelectedObjectsChanged += propertyGrid_SelectedObjectsChanged;
 			}
 		}
 
@@ -945,6 +948,11 @@ namespace Right_Click_Shortcuts_Creator
 
 			if (!_imageList.Images.ContainsKey(submenu.Icon))
 			{
+				// Insert image from file to list
+				if (submenu.IconImage == null)
+				{
+					submenu.IconImage = Resources.picture;
+				}
 				_imageList.Images.Add(submenu.Icon, submenu.IconImage);
 			}
 

@@ -85,7 +85,7 @@ namespace Right_Click_Shortcuts_Creator
                     string[] subKeyNames = registryKey.GetSubKeyNames();
                     foreach (string subKey in subKeyNames)
                     {
-                        if (subKey.StartsWith("SHORTCUT-"))
+                        if (subKey.StartsWith("SHORTCUT-", StringComparison.OrdinalIgnoreCase))
                         {
                             using (RegistryKey subRegistryKey = registryKey.OpenSubKey(subKey))
                             {
