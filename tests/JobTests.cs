@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -95,6 +96,275 @@ namespace Right_Click_Shortcuts_Creator.Tests
             {
                 Assert.Equal("explorer.exe shell:::{2559a1f3-21d7-11d4-bdaf-00c04f60b9f0}", key.OpenSubKey("command").GetValue(""));
             }
+        }
+    
+        [Fact]
+        public void ImportFolderPutsProgramsAndOtherFilesIntoSubmenus()
+        {
+            NewFile("a.exe");
+            NewFile("b.exe");
+            NewFile("notes.txt");
+            FormMain form = Start();
+
+            // The folder dialog blocks a test; these are the passes Import Folder makes with the
+            // chosen folder.
+            Assert.True((bool)Call(form, "AddFiles", TempFolder, new[] { ".exe" }, false));
+            Assert.True((bool)Call(form, "AddFiles", TempFolder, new[] { ".exe" }, true));
+
+            Assert.Equal(new[] { "a,b", "notes" }, Submenu.Submenus.Select(submenu => string.Join(",", submenu.ContextMenuObjects.Select(item => item.Name).OrderBy(name => name))));
+        }
+
+        [Fact]
+        public void FilesDroppedOnThePropertyGridBecomeShortcuts()
+        {
+            string file = NewFile("dropped.txt");
+            FormMain form = Start();
+            PropertyGrid propertyGrid = Get<PropertyGrid>(form, "propertyGrid");
+
+            DataObject data = new DataObject(DataFormats.FileDrop, new[] { file, TempFolder });
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(propertyGrid, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+
+            Assert.Equal(new[] { "dropped", Path.GetFileName(TempFolder) }, Shortcut.Shortcuts.Select(shortcut => shortcut.Name));
+            Assert.Equal(2, Tree(form).Nodes.Count);
+        }
+
+        [Fact]
+        public void EditingEntriesThenApplyRewritesTheirKeys()
+        {
+            FormMain form = Start();
+            form.toolStripButtonAddSubmenu.PerformClick();
+            form.toolStripButtonAddCustomCommand.PerformClick();
+            Shortcut nested = (Shortcut)Tree(form).SelectedNode.Tag;
+            Tree(form).SelectedNode = null;
+            form.toolStripButtonAddCustomCommand.PerformClick();
+            Shortcut topLevel = (Shortcut)Tree(form).SelectedNode.Tag;
+            Apply(form);
+
+            Select(form, Node(form, topLevel));
+            topLevel.Name = "Renamed";
+            topLevel.Hidden = true;
+            ChangeProperty(form, topLevel, "Name", "New Custom Command");
+            Select(form, Node(form, nested));
+            nested.Location = "notepad";
+            nested.Arguments = "file.txt";
+            nested.Separator = true;
+            ChangeProperty(form, nested, "Separator", false);
+            Apply(form);
+
+            using (RegistryKey key = Open($@"{MenuPath(Extension)}\{TopKey("Renamed")}"))
+            {
+                Assert.Equal("Renamed", key.GetValue("MUIVerb"));
+                Assert.Contains("Extended", key.GetValueNames());
+            }
+            Assert.Single(SubKeys(MenuPath(Extension)), key => key.StartsWith("shortcut-", StringComparison.OrdinalIgnoreCase));
+            using (RegistryKey key = Open(nested.RegistryPath))
+            {
+                Assert.Equal(32, key.GetValue("CommandFlags"));
+                Assert.Equal("notepad file.txt", key.OpenSubKey("command").GetValue(""));
+            }
+        }
+
+        /// <summary>
+        /// Raises PropertyValueChanged as the grid does after the user changed the property.
+        /// </summary>
+        private static void ChangeProperty(FormMain form, object owner, string property, object oldValue)
+        {
+            PropertyGrid propertyGrid = Get<PropertyGrid>(form, "propertyGrid");
+            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(propertyGrid, new object[] { new PropertyValueChangedEventArgs(new ChangedItem(owner, property), oldValue) });
+        }
+
+        private class ChangedItem : GridItem
+        {
+            private readonly object owner;
+
+            public ChangedItem(object owner, string property)
+            {
+                this.owner = owner;
+                PropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(owner)[property];
+            }
+
+            public override GridItemCollection GridItems => null;
+            public override GridItemType GridItemType => GridItemType.Property;
+            public override string Label => PropertyDescriptor.DisplayName;
+            public override GridItem Parent => null;
+            public override System.ComponentModel.PropertyDescriptor PropertyDescriptor { get; }
+            public override object Value => PropertyDescriptor.GetValue(owner);
+            public override bool Select() => false;
+        }
+
+        /// <summary>
+        /// A submenu holding two custom commands, applied.
+        /// </summary>
+        private FormMain StartWithSubmenu(out Submenu submenu)
+        {
+            FormMain form = Start();
+            form.toolStripButtonAddSubmenu.PerformClick();
+            submenu = (Submenu)Tree(form).SelectedNode.Tag;
+            form.toolStripButtonAddCustomCommand.PerformClick();
+            form.toolStripButtonAddCustomCommand.PerformClick();
+            Apply(form);
+            return form;
+        }
+
+        private static string SubCommands(Submenu submenu)
+        {
+            using (RegistryKey key = Open(submenu.RegistryPath))
+            {
+                return key.GetValue("SubCommands").ToString();
+            }
+        }
+
+        [Fact]
+        public void RemoveThenApplyDeletesTheKeyAndUnlistsIt()
+        {
+            FormMain form = StartWithSubmenu(out Submenu submenu);
+            ContextMenuObject first = submenu.ContextMenuObjects[0], second = submenu.ContextMenuObjects[1];
+
+            Select(form, Tree(form).Nodes[0].Nodes[0]);
+            form.toolStripButtonRemove.PerformClick();
+            Apply(form);
+
+            Assert.Null(Open(first.RegistryPath));
+            Assert.Equal(second.KeyName + ";", SubCommands(submenu));
+        }
+
+        [Fact]
+        public void MoveUpThenApplyRewritesTheOrder()
+        {
+            FormMain form = StartWithSubmenu(out Submenu submenu);
+            ContextMenuObject first = submenu.ContextMenuObjects[0], second = submenu.ContextMenuObjects[1];
+
+            Select(form, Tree(form).Nodes[0].Nodes[1]);
+            form.toolStripButtonMoveUp.PerformClick();
+            Apply(form);
+
+            Assert.Equal($"{second.KeyName};{first.KeyName};", SubCommands(submenu));
+        }
+
+        [Fact]
+        public void CancelChangesDropsWhatIsPending()
+        {
+            FormMain form = Start();
+            form.toolStripButtonAddSubmenu.PerformClick();
+
+            form.toolStripButtonCancelChanges.PerformClick();
+
+            Assert.Empty(Tree(form).Nodes);
+            Assert.Empty(Answering(DialogResult.OK, form.toolStripButtonApplyChanges.PerformClick));
+            Assert.Empty(SubKeys(MenuPath(Extension)));
+        }
+
+        [Fact]
+        public void ExportWritesARegFileOfTheSubmenuAndItsEntries()
+        {
+            FormMain form = StartWithSubmenu(out Submenu submenu);
+            string file = Path.Combine(TempFolder, "export.reg");
+
+            Select(form, Tree(form).Nodes[0]);
+            Answering(DialogResult.OK, form.toolStripButtonExport.PerformClick, dialog =>
+            {
+                AllControls(dialog).OfType<ComboBox>().First(comboBox => comboBox.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                AllControls(dialog).OfType<Button>().First(button => button.Text.Contains("Save")).PerformClick();
+            });
+
+            string text = File.ReadAllText(file);
+            Assert.StartsWith("Windows Registry Editor Version 5.00", text);
+            Assert.Contains($@"[HKEY_LOCAL_MACHINE\{submenu.RegistryPath}]", text, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains($@"\{submenu.ContextMenuObjects[1].KeyName}\command]", text, StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("\"MUIVerb\"=\"New Submenu\"", text);
+            Assert.Contains("@=\"explorer.exe shell:::{2559a1f3-21d7-11d4-bdaf-00c04f60b9f0}\"", text);
+        }
+
+        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control control) => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));
+
+        [Fact]
+        public void OpenInRegEditHandsTheKeyToTheRegistryEditor()
+        {
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "stubs"));
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
+            FormMain form = StartWithSubmenu(out Submenu submenu);
+
+            Select(form, Tree(form).Nodes[0]);
+            form.openInRegEditToolStripMenuItem.PerformClick();
+
+            using (RegistryKey regedit = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Applets\Regedit", true))
+            {
+                Assert.Equal($@"HKEY_LOCAL_MACHINE\{submenu.RegistryPath}", regedit.GetValue("LastKey").ToString(), true);
+                regedit.DeleteValue("LastKey");
+            }
+        }
+
+        [Fact]
+        public void LanguageMenuTranslatesTheWindowAndMessagesAndBack()
+        {
+            FormMain form = Start();
+            ToolStripItem Language(string name) => form.languageToolStripMenuItem.DropDownItems.Cast<ToolStripItem>().Single(item => item.Text == name);
+
+            Language("Deutsch").PerformClick();
+            Assert.Equal("Datei hinzufügen", form.toolStripButtonAddFile.Text);
+            Assert.Equal("Änderungen übernehmen", Messages.ApplyChangesCaption);
+            Assert.Equal("de", Application.CurrentCulture.Name);
+
+            Language("English").PerformClick();
+            Assert.Equal("Add File", form.toolStripButtonAddFile.Text);
+            Assert.Equal("Apply changes", Messages.ApplyChangesCaption);
+            Assert.Equal("English", Settings.Default.Language);
+        }
+
+        [Fact]
+        public void RegistrationFlagsEmptyFieldsAndRefusesAMadeUpSerial()
+        {
+            Start();
+            using (RegisterDialog dialog = new RegisterDialog())
+            {
+                dialog.Show();
+                ErrorProvider errors = Get<ErrorProvider>(dialog, "errorProvider");
+                TextBox name = Get<TextBox>(dialog, "textBoxName"), serial = Get<TextBox>(dialog, "textBoxSerial");
+
+                dialog.buttonOK.PerformClick();
+                Assert.Equal(Messages.EmptyNameError, errors.GetError(name));
+                Assert.Equal(Messages.EmptySerialNumberError, errors.GetError(serial));
+
+                name.Text = "User";
+                serial.Text = "ABCD-1234-EFGH-5678";
+                dialog.buttonOK.PerformClick();
+                Assert.Equal("", errors.GetError(name));
+                Assert.Equal(Messages.NotValidSerialNumberError, errors.GetError(serial));
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+            }
+            Assert.False(HelperMethods.ValidateLicenseKey());
+        }
+
+        [Fact]
+        public void TheDemoRefusesTheFifthShortcut()
+        {
+            FormMain form = Start();
+            for (int i = 0; i < 4; i++)
+            {
+                form.toolStripButtonAddCustomCommand.PerformClick();
+                Tree(form).SelectedNode = null;
+            }
+
+            List<string> captions = Answering(DialogResult.No, form.toolStripButtonAddCustomCommand.PerformClick);
+
+            Assert.Equal(new[] { Messages.OrderFullVersion }, captions);
+            Assert.Equal(4, Shortcut.Shortcuts.Count);
+        }
+
+        [Fact]
+        public void WindowLayoutAndTargetSurviveARestart()
+        {
+            FormMain form = Start();
+            SplitContainer splitContainer = Get<SplitContainer>(form, "splitContainerMain");
+            form.Size = new System.Drawing.Size(900, 650);
+            splitContainer.SplitterDistance = 250;
+            form.Close();
+
+            form = Start();
+
+            Assert.Equal(new System.Drawing.Size(900, 650), form.Size);
+            Assert.Equal(250, Get<SplitContainer>(form, "splitContainerMain").SplitterDistance);
+            Assert.Equal(Extension, Get<ToolStripComboBox>(form, "toolStripComboBoxExtensions").Text);
         }
     }
 }

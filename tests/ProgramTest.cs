@@ -95,7 +95,7 @@ namespace Right_Click_Shortcuts_Creator.Tests
 
         protected static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(AllNodes(node.Nodes)));
 
-        protected static TreeNode Node(FormMain form, string text) => AllNodes(Tree(form).Nodes).Single(node => node.Text == text);
+        protected static TreeNode Node(FormMain form, object tag) => AllNodes(Tree(form).Nodes).Single(node => node.Tag == tag);
 
         /// <summary>
         /// Selects a node the way a click on it does.
@@ -172,12 +172,9 @@ namespace Right_Click_Shortcuts_Creator.Tests
                 LocalMachine.DeleteSubKeyTree($@"SOFTWARE\Classes\SystemFileAssociations\{extension}", false);
             }
             Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
-            using (RegistryKey settings = Registry.CurrentUser.CreateSubKey(SettingsKey))
+            foreach (KeyValuePair<string, object> setting in userSettings)
             {
-                foreach (KeyValuePair<string, object> setting in userSettings)
-                {
-                    settings.SetValue(setting.Key, setting.Value);
-                }
+                Registry.CurrentUser.CreateSubKey(SettingsKey).SetValue(setting.Key, setting.Value);
             }
             Directory.Delete(TempFolder, true);
         }
