@@ -339,16 +339,18 @@ namespace Right_Click_Shortcuts_Creator.Tests
         public void TheDemoRefusesTheFifthShortcut()
         {
             FormMain form = Start();
+            form.toolStripButtonAddSubmenu.PerformClick();
             for (int i = 0; i < 4; i++)
             {
                 form.toolStripButtonAddCustomCommand.PerformClick();
-                Tree(form).SelectedNode = null;
             }
+            Tree(form).SelectedNode = null;
 
             List<string> captions = Answering(DialogResult.No, form.toolStripButtonAddCustomCommand.PerformClick);
 
             Assert.Equal(new[] { Messages.OrderFullVersion }, captions);
-            Assert.Equal(4, Shortcut.Shortcuts.Count);
+            Assert.Equal(4, Submenu.Submenus.Single().TotalShortcuts());
+            Assert.Empty(Shortcut.Shortcuts);
         }
 
         [Fact]
