@@ -99,19 +99,22 @@ namespace Right_Click_Shortcuts_Creator.Tests
         }
     
         [Fact]
-        public void ImportFolderPutsProgramsAndOtherFilesIntoSubmenus()
+        public void ImportFolderPutsProgramsOtherFilesAndSubfoldersIntoSubmenus()
         {
             NewFile("a.exe");
             NewFile("b.exe");
             NewFile("notes.txt");
+            Directory.CreateDirectory(Path.Combine(TempFolder, "sub"));
             FormMain form = Start();
 
-            // The folder dialog blocks a test; these are the passes Import Folder makes with the
-            // chosen folder.
-            Assert.True((bool)Call(form, "AddFiles", TempFolder, new[] { ".exe" }, false));
-            Assert.True((bool)Call(form, "AddFiles", TempFolder, new[] { ".exe" }, true));
+            Answering(DialogResult.OK, form.toolStripButtonImport.PerformClick, dialog =>
+            {
+                Get<FolderBrowserDialog>(dialog, "owner").SelectedPath = TempFolder;
+                dialog.DialogResult = DialogResult.OK;
+            });
 
-            Assert.Equal(new[] { "a,b", "notes" }, Submenu.Submenus.Select(submenu => string.Join(",", submenu.ContextMenuObjects.Select(item => item.Name).OrderBy(name => name))));
+            Assert.Equal(new[] { "a,b", "notes", "sub" }, Submenu.Submenus.Select(submenu => string.Join(",", submenu.ContextMenuObjects.Select(item => item.Name).OrderBy(name => name))));
+            Assert.Equal(3, Tree(form).Nodes.Count);
         }
 
         [Fact]
