@@ -54,21 +54,11 @@ namespace Right_Click_Shortcuts_Creator.Tests
             }
             Registry.CurrentUser.DeleteSubKeyTree(SettingsKey, false);
             LocalMachine.CreateSubKey($@"SOFTWARE\Classes\{Extension}").Dispose();
-            UseTarget(Extension);
+            // The saved menu target, which the program reads at start.
+            Registry.CurrentUser.CreateSubKey(SettingsKey).SetValue("Extension", Extension);
         }
 
         protected static string MenuPath(string extension) => $@"SOFTWARE\Classes\SystemFileAssociations\{extension}\shell";
-
-        /// <summary>
-        /// Stores the menu target as the saved setting, the way the program reads it at start.
-        /// </summary>
-        protected static void UseTarget(string extension)
-        {
-            using (RegistryKey settings = Registry.CurrentUser.CreateSubKey(SettingsKey))
-            {
-                settings.SetValue("Extension", extension);
-            }
-        }
 
         /// <summary>
         /// Starts the main window as Program does, in this process.
