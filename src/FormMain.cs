@@ -254,7 +254,8 @@ namespace Right_Click_Shortcuts_Creator
 		/// </summary>
 		private void PropertyGridPropertyValueChanged(object s, PropertyValueChangedEventArgs e)
 		{
-			if ((e.OldValue != null) && (e.OldValue.Equals(e.ChangedItem.Value)))
+			// Mono raises this event only for a real change, and hands the new value as OldValue.
+			if ((e.OldValue != null) && (e.OldValue.Equals(e.ChangedItem.Value)) && (Type.GetType("Mono.Runtime") == null))
 			{
 				return;
 			}
@@ -281,6 +282,12 @@ namespace Right_Click_Shortcuts_Creator
 							// share one image.
 							if (!_imageList.Images.ContainsKey(e.ChangedItem.Value.ToString()))
 							{
+								// Insert image from file to list
+								if (contextMenuObject.IconImage == null)
+								{
+									contextMenuObject.IconImage = Resources.picture;
+								}
+
 								_imageList.Images.Add(e.ChangedItem.Value.ToString(), contextMenuObject.IconImage);
 							}
 

@@ -1,17 +1,10 @@
-using System.Windows.Forms;
-using System.Windows.Forms.Design;
-
 namespace Right_Click_Shortcuts_Creator
 {
     /// <summary>
     /// The property grid's file dialog for a shortcut's Location.
     /// </summary>
-    public class ShortcutFileNameEditor : FileNameEditor
+    public class ShortcutFileNameEditor : IconFileNameEditor
     {
-        protected override void InitializeDialog(OpenFileDialog openFileDialog)
-        {
-            base.InitializeDialog(openFileDialog);
-            openFileDialog.Filter = "Programs (*.exe)|*.exe|All files (*.*)|*.*";
-        }
+        protected override string Filter => "Programs (*.exe)|*.exe|All files (*.*)|*.*";
     }
 }

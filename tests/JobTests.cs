@@ -136,6 +136,7 @@ namespace Right_Click_Shortcuts_Creator.Tests
         {
             FormMain form = Start();
             form.toolStripButtonAddSubmenu.PerformClick();
+            Submenu submenu = (Submenu)Tree(form).SelectedNode.Tag;
             form.toolStripButtonAddCustomCommand.PerformClick();
             Shortcut nested = (Shortcut)Tree(form).SelectedNode.Tag;
             Tree(form).SelectedNode = null;
@@ -143,57 +144,54 @@ namespace Right_Click_Shortcuts_Creator.Tests
             Shortcut topLevel = (Shortcut)Tree(form).SelectedNode.Tag;
             Apply(form);
 
-            Select(form, Node(form, topLevel));
-            topLevel.Name = "Renamed";
-            topLevel.Hidden = true;
-            ChangeProperty(form, topLevel, "Name", "New Custom Command");
-            Select(form, Node(form, nested));
-            nested.Location = "notepad";
-            nested.Arguments = "file.txt";
-            nested.Separator = true;
-            ChangeProperty(form, nested, "Separator", false);
+            SetInGrid(form, topLevel, "Name", "Renamed");
+            SetInGrid(form, topLevel, "Hidden", true);
+            SetInGrid(form, topLevel, "Icon", "missing.dll,2");
+            SetInGrid(form, submenu, "Name", "Renamed menu");
+            SetInGrid(form, nested, "Name", "Renamed nested");
+            SetInGrid(form, nested, "Location", "notepad");
+            SetInGrid(form, nested, "Arguments", "file.txt");
+            SetInGrid(form, nested, "Separator", true);
+            Assert.Equal("Renamed", Node(form, topLevel).Text);
+            // A file with no image readable gets the placeholder, and the program goes on.
+            Assert.True(Tree(form).ImageList.Images.ContainsKey(Node(form, topLevel).ImageKey));
             Apply(form);
 
             using (RegistryKey key = Open($@"{MenuPath(Extension)}\{TopKey("Renamed")}"))
             {
                 Assert.Equal("Renamed", key.GetValue("MUIVerb"));
+                Assert.Equal("missing.dll,2", key.GetValue("Icon"));
                 Assert.Contains("Extended", key.GetValueNames());
             }
             Assert.Single(SubKeys(MenuPath(Extension)), key => key.StartsWith("shortcut-", StringComparison.OrdinalIgnoreCase));
+            using (RegistryKey key = Open(submenu.RegistryPath))
+            {
+                Assert.Equal("Renamed menu", key.GetValue("MUIVerb"));
+            }
             using (RegistryKey key = Open(nested.RegistryPath))
             {
+                Assert.Equal("Renamed nested", key.GetValue("MUIVerb"));
                 Assert.Equal(32, key.GetValue("CommandFlags"));
                 Assert.Equal("notepad file.txt", key.OpenSubKey("command").GetValue(""));
             }
         }
 
         /// <summary>
-        /// Raises PropertyValueChanged as the grid does after the user changed the property.
+        /// Selects the entry and sets the property through the grid's own entry, as Enter in the grid does.
         /// </summary>
-        private static void ChangeProperty(FormMain form, object owner, string property, object oldValue)
+        private static void SetInGrid(FormMain form, object entry, string property, object value)
         {
-            PropertyGrid propertyGrid = Get<PropertyGrid>(form, "propertyGrid");
-            typeof(PropertyGrid).GetMethod("OnPropertyValueChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(propertyGrid, new object[] { new PropertyValueChangedEventArgs(new ChangedItem(owner, property), oldValue) });
-        }
-
-        private class ChangedItem : GridItem
-        {
-            private readonly object owner;
-
-            public ChangedItem(object owner, string property)
+            Select(form, Node(form, entry));
+            GridItem root = Get<PropertyGrid>(form, "propertyGrid").SelectedGridItem;
+            while (root.Parent != null)
             {
-                this.owner = owner;
-                PropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(owner)[property];
+                root = root.Parent;
             }
-
-            public override GridItemCollection GridItems => null;
-            public override GridItemType GridItemType => GridItemType.Property;
-            public override string Label => PropertyDescriptor.DisplayName;
-            public override GridItem Parent => null;
-            public override System.ComponentModel.PropertyDescriptor PropertyDescriptor { get; }
-            public override object Value => PropertyDescriptor.GetValue(owner);
-            public override bool Select() => false;
+            GridItem item = Items(root).Single(gridItem => gridItem.GridItemType == GridItemType.Property && gridItem.Label == property);
+            item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, new[] { value, null });
         }
+
+        private static IEnumerable<GridItem> Items(GridItem item) => item.GridItems.Cast<GridItem>().SelectMany(child => new[] { child }.Concat(Items(child)));
 
         /// <summary>
         /// A submenu holding two custom commands, applied.
