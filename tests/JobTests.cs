@@ -187,11 +187,9 @@ namespace Right_Click_Shortcuts_Creator.Tests
             {
                 root = root.Parent;
             }
-            GridItem item = Items(root).Single(gridItem => gridItem.GridItemType == GridItemType.Property && gridItem.Label == property);
+            GridItem item = All<GridItem>(root.GridItems, gridItem => gridItem.GridItems).Single(gridItem => gridItem.GridItemType == GridItemType.Property && gridItem.Label == property);
             item.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(item, new[] { value, null });
         }
-
-        private static IEnumerable<GridItem> Items(GridItem item) => item.GridItems.Cast<GridItem>().SelectMany(child => new[] { child }.Concat(Items(child)));
 
         /// <summary>
         /// A submenu holding two custom commands, applied.
@@ -264,8 +262,8 @@ namespace Right_Click_Shortcuts_Creator.Tests
             Select(form, Tree(form).Nodes[0]);
             Answering(DialogResult.OK, form.toolStripButtonExport.PerformClick, dialog =>
             {
-                AllControls(dialog).OfType<ComboBox>().First(comboBox => comboBox.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
-                AllControls(dialog).OfType<Button>().First(button => button.Text.Contains("Save")).PerformClick();
+                All<Control>(dialog.Controls, control => control.Controls).OfType<ComboBox>().First(comboBox => comboBox.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                All<Control>(dialog.Controls, control => control.Controls).OfType<Button>().First(button => button.Text.Contains("Save")).PerformClick();
             });
 
             string text = File.ReadAllText(file);
@@ -275,8 +273,6 @@ namespace Right_Click_Shortcuts_Creator.Tests
             Assert.Contains("\"MUIVerb\"=\"New Submenu\"", text);
             Assert.Contains("@=\"explorer.exe shell:::{2559a1f3-21d7-11d4-bdaf-00c04f60b9f0}\"", text);
         }
-
-        private static System.Collections.Generic.IEnumerable<Control> AllControls(Control control) => control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(AllControls(child)));
 
         [Fact]
         public void OpenInRegEditHandsTheKeyToTheRegistryEditor()

@@ -83,9 +83,12 @@ namespace Right_Click_Shortcuts_Creator.Tests
 
         protected static TreeView Tree(FormMain form) => Get<TreeView>(form, "treeViewShortcuts");
 
-        protected static IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes) => nodes.Cast<TreeNode>().SelectMany(node => new[] { node }.Concat(AllNodes(node.Nodes)));
+        /// <summary>
+        /// The items and, at any depth, their children: tree nodes, controls or grid items.
+        /// </summary>
+        protected static IEnumerable<T> All<T>(IEnumerable items, Func<T, IEnumerable> children) => items.Cast<T>().SelectMany(item => new[] { item }.Concat(All(children(item), children)));
 
-        protected static TreeNode Node(FormMain form, object tag) => AllNodes(Tree(form).Nodes).Single(node => node.Tag == tag);
+        protected static TreeNode Node(FormMain form, object tag) => All<TreeNode>(Tree(form).Nodes, node => node.Nodes).Single(node => node.Tag == tag);
 
         /// <summary>
         /// Selects a node the way a click on it does.
