@@ -638,7 +638,7 @@ namespace Right_Click_Shortcuts_Creator
 						{
 							string key = GetFileExtKey(extension);
 
-							RegistryKey defaultIconKey = Registry.ClassesRoot.OpenSubKey(key + "\\DefaultIcon");
+							using RegistryKey defaultIconKey = Registry.ClassesRoot.OpenSubKey(key + "\\DefaultIcon");
 							if (defaultIconKey != null)
 							{
 								iconText = defaultIconKey.GetValue(null)?.ToString();
@@ -889,7 +889,7 @@ namespace Right_Click_Shortcuts_Creator
 			{
 				if (!String.IsNullOrEmpty(contextMenuObject.RegistryPath))
 				{
-					RegistryKey regKey = RegistryKey.OpenBaseKey(contextMenuObject.DefaultRegistryHive, RegistryView.Registry64).OpenSubKey(contextMenuObject.RegistryPath);
+					using RegistryKey regKey = RegistryKey.OpenBaseKey(contextMenuObject.DefaultRegistryHive, RegistryView.Registry64).OpenSubKey(contextMenuObject.RegistryPath);
 					if (regKey != null)
 					{
 						OpenRegEdit(regKey.ToString());
@@ -1006,8 +1006,10 @@ namespace Right_Click_Shortcuts_Creator
 
 		/// <summary>
 		/// Tasks run in queue order on the UI thread, and the queue is cleared afterwards so no
-		/// task runs twice. The success message appears only if something was queued. When sender
-		/// is the form itself, the order rescan is skipped because FormClosing has just done it.
+		/// task runs twice. The success message appears only if something was queued and no task
+		/// failed. A failed task stops the rest, shows its error and reloads the tree from the
+		/// registry. When sender is the form itself, the order rescan is skipped because
+		/// FormClosing has just done it.
 		/// </summary>
 		private void ButtonApplyChangesClick(object sender, EventArgs e)
 		{
@@ -1016,12 +1018,21 @@ namespace Right_Click_Shortcuts_Creator
 				IsContextMenuObjectsIndexChanged();
 			}
 
+			Exception exception = null;
 			foreach (Task task in _tasksQueue)
 			{
 				task.RunSynchronously();
+				// The tasks after a failed one may rest on it, so they are not run.
+				if ((exception = task.Exception?.InnerException) != null) break;
 			}
 
-			if (_tasksQueue.Count > 0)
+			if (exception != null)
+			{
+				MessageBox.Show(exception.Message, exception.GetType().ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				GetShortcuts();
+				ButtonStateChange();
+			}
+			else if (_tasksQueue.Count > 0)
 			{
 				MessageBox.Show(Messages.ApplyChangesSuccessfullyMessage, Messages.ApplyChangesSuccessfullyCaption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
@@ -1233,7 +1244,7 @@ namespace Right_Click_Shortcuts_Creator
 
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			About d = new About();
+			using About d = new About();
 			d.ShowDialog();
 		}
 
@@ -1559,7 +1570,7 @@ namespace Right_Click_Shortcuts_Creator
 		/// </summary>
 		private void DrawTopPlaceHolders(TreeNode treeNode)
 		{
-			Graphics graphics = treeViewShortcuts.CreateGraphics();
+			using Graphics graphics = treeViewShortcuts.CreateGraphics();
 			System.Drawing.Image image = treeViewShortcuts.ImageList.Images[treeNode.ImageKey];
 			if (image == null)
 			{
@@ -1587,13 +1598,14 @@ namespace Right_Click_Shortcuts_Creator
 
 			graphics.FillPolygon(Brushes.Black, pointsLeft);
 			graphics.FillPolygon(Brushes.Black, pointsRight);
-			graphics.DrawLine(new Pen(Color.Black, 2f), new Point(leftPos, treeNode.Bounds.Top), new Point(rightPos, treeNode.Bounds.Top));
+			using Pen pen = new Pen(Color.Black, 2f);
+			graphics.DrawLine(pen, new Point(leftPos, treeNode.Bounds.Top), new Point(rightPos, treeNode.Bounds.Top));
 		}
 
 		private void DrawBottomPlaceHolders(TreeNode treeNodeOver)
 		{
 			//Draw shapes
-			Graphics graphics = treeViewShortcuts.CreateGraphics();
+			using Graphics graphics = treeViewShortcuts.CreateGraphics();
 			System.Drawing.Image image = treeViewShortcuts.ImageList.Images[treeNodeOver.ImageKey];
 			if (image != null)
 			{
@@ -1619,14 +1631,15 @@ namespace Right_Click_Shortcuts_Creator
 
 				graphics.FillPolygon(Brushes.Black, pointsLeft);
 				graphics.FillPolygon(Brushes.Black, pointsRight);
-				graphics.DrawLine(new Pen(Color.Black, 2f), new Point(leftPos, treeNodeOver.Bounds.Bottom), new Point(rightPos, treeNodeOver.Bounds.Bottom));
+				using Pen pen = new Pen(Color.Black, 2f);
+				graphics.DrawLine(pen, new Point(leftPos, treeNodeOver.Bounds.Bottom), new Point(rightPos, treeNodeOver.Bounds.Bottom));
 			}
 		}
 
 		private void DrawAddPlaceHolder(TreeNode treeNodeOver)
 		{
 			//Draw shapes
-			Graphics graphics = treeViewShortcuts.CreateGraphics();
+			using Graphics graphics = treeViewShortcuts.CreateGraphics();
 			int rightPos = treeNodeOver.Bounds.Right + 6;
 			Point[] points =
 			{

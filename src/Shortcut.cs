@@ -92,8 +92,7 @@ namespace Right_Click_Shortcuts_Creator
                                 if (subRegistryKey != null)
                                 {
                                     // An entry counts as hidden when an Extended value exists at
-                                    // all; its data is ignored. Separator is not read here, so
-                                    // top-level shortcuts always load with Separator false.
+                                    // all; its data is ignored.
                                     Shortcut shortcut = new Shortcut
                                     {
                                         KeyName = subKey,
@@ -103,6 +102,10 @@ namespace Right_Click_Shortcuts_Creator
                                         Hidden = subRegistryKey.GetValueNames().Contains("Extended"),
                                         RegistryPath = Path.Combine(registryPath, subKey),
                                     };
+                                    if (subRegistryKey.GetValueNames().Contains("CommandFlags") && int.TryParse(subRegistryKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
+                                    {
+                                        shortcut.Separator = true;
+                                    }
 
                                     // A shortcut key without a command subkey is still listed,
                                     // with Location, Arguments and Command left unset.
@@ -296,6 +299,12 @@ namespace Right_Click_Shortcuts_Creator
 
                             subRegistryKey.SetValue("Icon", Icon);
                             subRegistryKey.SetValue("MUIVerb", Name);
+
+                            // Extended is written only for top-level entries, as in Edit.
+                            if (Parent == null && Hidden)
+                            {
+                                subRegistryKey.SetValue("Extended", "");
+                            }
 
                             if (Separator)
                             {

@@ -134,9 +134,7 @@ namespace Right_Click_Shortcuts_Creator
                                         Icon = subcommandKey.GetValue("Icon", "").ToString(),
                                         Hidden = subcommandKey.GetValueNames().Contains("Extended")
                                     };
-                                    // A CommandFlags value that is not a number throws here and
-                                    // drops the child through the catch above.
-                                    if (subcommandKey.GetValueNames().Contains("CommandFlags") && int.Parse(subcommandKey.GetValue("CommandFlags").ToString()).Equals(32))
+                                    if (subcommandKey.GetValueNames().Contains("CommandFlags") && int.TryParse(subcommandKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
                                     {
                                         submenu.Separator = true;
                                     }
@@ -153,21 +151,18 @@ namespace Right_Click_Shortcuts_Creator
                                         DefaultRegistryHive = RegistryHive.LocalMachine,
                                         RegistryPath = Path.Combine("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\CommandStore\\shell", subcommand)
                                     };
-                                    // Opened for full write access, so reading a nested shortcut
-                                    // needs write rights to the key, and CreateSubKey below adds
-                                    // an empty command subkey where none exists.
-                                    using (RegistryKey shortcutKey = RegistryKey.OpenBaseKey(shortcut.DefaultRegistryHive, RegistryView.Registry64).OpenSubKey(shortcut.RegistryPath, RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.FullControl))
+                                    using (RegistryKey shortcutKey = RegistryKey.OpenBaseKey(shortcut.DefaultRegistryHive, RegistryView.Registry64).OpenSubKey(shortcut.RegistryPath))
                                     {
                                         if (shortcutKey != null)
                                         {
                                             shortcut.Name = shortcutKey.GetValue("MUIVerb", "").ToString();
                                             shortcut.Icon = shortcutKey.GetValue("Icon", "").ToString();
                                             shortcut.Hidden = shortcutKey.GetValueNames().Contains("Extended");
-                                            if (shortcutKey.GetValueNames().Contains("CommandFlags") && int.Parse(shortcutKey.GetValue("CommandFlags").ToString()).Equals(32))
+                                            if (shortcutKey.GetValueNames().Contains("CommandFlags") && int.TryParse(shortcutKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
                                             {
                                                 shortcut.Separator = true;
                                             }
-                                            using (RegistryKey commandKey = shortcutKey.CreateSubKey("command"))
+                                            using (RegistryKey commandKey = shortcutKey.OpenSubKey("command"))
                                             {
                                                 if (commandKey != null)
                                                 {
@@ -216,6 +211,10 @@ namespace Right_Click_Shortcuts_Creator
                                     Icon = subRegistryKey.GetValue("Icon", @"%SystemRoot%\System32\shell32.dll,46").ToString(),
                                     Hidden = subRegistryKey.GetValueNames().Contains("Extended")
                                 };
+                                if (subRegistryKey.GetValueNames().Contains("CommandFlags") && int.TryParse(subRegistryKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
+                                {
+                                    submenu.Separator = true;
+                                }
                                 submenu.IconImage = Helper.GetImage(submenu.Icon, true);
                                 submenu.GetMenuEntries();
                                 Submenus.Add(submenu);
@@ -271,7 +270,13 @@ namespace Right_Click_Shortcuts_Creator
 
                                 subRegistryKey.SetValue("MUIVerb", Name);
                                 subRegistryKey.SetValue("Icon", Icon);
-                                
+
+                                // Extended is written only on top-level submenus, as in Edit.
+                                if (Parent == null && Hidden)
+                                {
+                                    subRegistryKey.SetValue("Extended", "");
+                                }
+
                                 if (Separator)
                                 {
                                     subRegistryKey.SetValue("CommandFlags", 32);

@@ -61,12 +61,14 @@ namespace Right_Click_Shortcuts_Creator.Tests
             FormMain form = Start();
 
             form.toolStripButtonAddSubmenu.PerformClick();
+            ((Submenu)Tree(form).SelectedNode.Tag).Hidden = true;
             Apply(form);
 
             using (RegistryKey key = Open($@"{MenuPath(Extension)}\{SubKeys(MenuPath(Extension)).Single()}"))
             {
                 Assert.Equal("New Submenu", key.GetValue("MUIVerb"));
                 Assert.Contains("SubCommands", key.GetValueNames());
+                Assert.Contains("Extended", key.GetValueNames());
             }
         }
 
@@ -79,6 +81,7 @@ namespace Right_Click_Shortcuts_Creator.Tests
             AddShortcut(form, file, FileSystemObject.File);
             AddShortcut(form, TempFolder, FileSystemObject.Folder);
             form.toolStripButtonAddCustomCommand.PerformClick();
+            ((Shortcut)Tree(form).SelectedNode.Tag).Hidden = true;
             Apply(form);
 
             using (RegistryKey key = Open($@"{MenuPath(Extension)}\{TopKey("tool")}"))
@@ -95,6 +98,7 @@ namespace Right_Click_Shortcuts_Creator.Tests
             using (RegistryKey key = Open($@"{MenuPath(Extension)}\{TopKey("New Custom Command")}"))
             {
                 Assert.Equal("explorer.exe shell:::{2559a1f3-21d7-11d4-bdaf-00c04f60b9f0}", key.OpenSubKey("command").GetValue(""));
+                Assert.Contains("Extended", key.GetValueNames());
             }
         }
     
@@ -174,6 +178,14 @@ namespace Right_Click_Shortcuts_Creator.Tests
                 Assert.Equal(32, key.GetValue("CommandFlags"));
                 Assert.Equal("notepad file.txt", key.OpenSubKey("command").GetValue(""));
             }
+
+            // A name too long for a key fails on Apply, which says so, runs nothing after it and
+            // shows the registry again.
+            Tree(form).SelectedNode = null;
+            form.toolStripButtonAddCustomCommand.PerformClick();
+            SetInGrid(form, Tree(form).SelectedNode.Tag, "Name", new string('n', 250));
+            Assert.Equal(new[] { typeof(ArgumentException).ToString() }, Answering(DialogResult.OK, form.toolStripButtonApplyChanges.PerformClick));
+            Assert.Equal(new[] { "Renamed menu", "Renamed" }, Tree(form).Nodes.Cast<TreeNode>().Select(node => node.Text));
         }
 
         /// <summary>

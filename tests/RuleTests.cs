@@ -67,7 +67,7 @@ namespace Right_Click_Shortcuts_Creator.Tests
         }
 
         [Fact]
-        public void GetMenusLoadsNestedSubmenusAndSeparatorsAndDropsBrokenEntries()
+        public void GetMenusAndGetShortcutsLoadNestedSubmenusAndSeparators()
         {
             void Write(string path, string name, string subCommands = null, object commandFlags = null, string command = null)
             {
@@ -79,7 +79,8 @@ namespace Right_Click_Shortcuts_Creator.Tests
                     if (command != null) key.CreateSubKey("command").SetValue("", command);
                 }
             }
-            Write($@"{MenuPath(Extension)}\Top", "Top", "rcsc-a;rcsc-b;rcsc-d;");
+            Write($@"{MenuPath(Extension)}\Top", "Top", "rcsc-a;rcsc-b;rcsc-d;", 32);
+            Write($@"{MenuPath(Extension)}\SHORTCUT-S-1", "S", null, 32, "calc");
             Write($@"{CommandStore}\rcsc-a", "A", "rcsc-c;", 32);
             Write($@"{CommandStore}\rcsc-b", "B", null, 32, "notepad");
             Write($@"{CommandStore}\rcsc-c", "C", null, null, "calc");
@@ -87,8 +88,12 @@ namespace Right_Click_Shortcuts_Creator.Tests
 
             Submenu.GetMenus(RegistryHive.LocalMachine, MenuPath(Extension));
 
+            Shortcut.GetShortcuts(RegistryHive.LocalMachine, MenuPath(Extension));
+
             Submenu top = Submenu.Submenus.Single();
-            Assert.Equal(new[] { "A", "B" }, top.ContextMenuObjects.Select(item => item.Name));
+            Assert.True(top.Separator);
+            Assert.True(Shortcut.Shortcuts.Single().Separator);
+            Assert.Equal(new[] { "A", "B", "D" }, top.ContextMenuObjects.Select(item => item.Name));
             Submenu a = Assert.IsType<Submenu>(top.ContextMenuObjects[0]);
             Assert.True(a.Separator);
             Assert.Equal("C", Assert.IsType<Shortcut>(a.ContextMenuObjects.Single()).Name);
