@@ -51,5 +51,11 @@ namespace Right_Click_Shortcuts_Creator
         public abstract object Clone();
 
         public abstract bool IsEquals(ContextMenuObject contextMenuObject);
+
+        /// <summary>
+        /// True where the key's CommandFlags value is 32, the separator flag; a value that is not
+        /// a number counts as no flag.
+        /// </summary>
+        internal static bool IsSeparator(RegistryKey key) => int.TryParse(key.GetValue("CommandFlags", "").ToString(), out int commandFlags) && commandFlags.Equals(32);
     }
 }

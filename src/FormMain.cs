@@ -1029,8 +1029,7 @@ namespace Right_Click_Shortcuts_Creator
 			if (exception != null)
 			{
 				MessageBox.Show(exception.Message, exception.GetType().ToString(), MessageBoxButtons.OK, MessageBoxIcon.Error);
-				GetShortcuts();
-				ButtonStateChange();
+				ButtonCancelChangesClick(sender, e);
 			}
 			else if (_tasksQueue.Count > 0)
 			{

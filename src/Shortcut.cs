@@ -100,12 +100,9 @@ namespace Right_Click_Shortcuts_Creator
                                         Name = subRegistryKey.GetValue("MUIVerb", "").ToString(),
                                         Icon = subRegistryKey.GetValue("Icon", "").ToString(),
                                         Hidden = subRegistryKey.GetValueNames().Contains("Extended"),
+                                        Separator = IsSeparator(subRegistryKey),
                                         RegistryPath = Path.Combine(registryPath, subKey),
                                     };
-                                    if (subRegistryKey.GetValueNames().Contains("CommandFlags") && int.TryParse(subRegistryKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
-                                    {
-                                        shortcut.Separator = true;
-                                    }
 
                                     // A shortcut key without a command subkey is still listed,
                                     // with Location, Arguments and Command left unset.

@@ -134,7 +134,7 @@ namespace Right_Click_Shortcuts_Creator
                                         Icon = subcommandKey.GetValue("Icon", "").ToString(),
                                         Hidden = subcommandKey.GetValueNames().Contains("Extended")
                                     };
-                                    if (subcommandKey.GetValueNames().Contains("CommandFlags") && int.TryParse(subcommandKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
+                                    if (IsSeparator(subcommandKey))
                                     {
                                         submenu.Separator = true;
                                     }
@@ -158,7 +158,7 @@ namespace Right_Click_Shortcuts_Creator
                                             shortcut.Name = shortcutKey.GetValue("MUIVerb", "").ToString();
                                             shortcut.Icon = shortcutKey.GetValue("Icon", "").ToString();
                                             shortcut.Hidden = shortcutKey.GetValueNames().Contains("Extended");
-                                            if (shortcutKey.GetValueNames().Contains("CommandFlags") && int.TryParse(shortcutKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
+                                            if (IsSeparator(shortcutKey))
                                             {
                                                 shortcut.Separator = true;
                                             }
@@ -209,12 +209,9 @@ namespace Right_Click_Shortcuts_Creator
                                     RegistryPath = registryPath + "\\" + subKey,
                                     Name = subRegistryKey.GetValue("MUIVerb", "").ToString(),
                                     Icon = subRegistryKey.GetValue("Icon", @"%SystemRoot%\System32\shell32.dll,46").ToString(),
-                                    Hidden = subRegistryKey.GetValueNames().Contains("Extended")
+                                    Hidden = subRegistryKey.GetValueNames().Contains("Extended"),
+                                    Separator = IsSeparator(subRegistryKey)
                                 };
-                                if (subRegistryKey.GetValueNames().Contains("CommandFlags") && int.TryParse(subRegistryKey.GetValue("CommandFlags").ToString(), out int commandFlags) && commandFlags.Equals(32))
-                                {
-                                    submenu.Separator = true;
-                                }
                                 submenu.IconImage = Helper.GetImage(submenu.Icon, true);
                                 submenu.GetMenuEntries();
                                 Submenus.Add(submenu);
