@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using HelperFunctions;
-using NLocalizer;
 
 namespace Right_Click_Shortcuts_Creator
 {
