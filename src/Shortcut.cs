@@ -6,10 +6,8 @@ using System.Drawing.Design;
 using System.IO;
 using System.Linq;
 using System.Security.AccessControl;
-using System.Windows.Forms;
 using HelperFunctions;
 using Microsoft.Win32;
-using NLocalizer;
 using Right_Click_Shortcuts_Creator.Properties;
 
 namespace Right_Click_Shortcuts_Creator
@@ -251,7 +249,7 @@ namespace Right_Click_Shortcuts_Creator
             {
                 // The doubled braces produce literal braces, e.g. {SUBMENU123-4567}.
                 KeyName = $"{{{Parent.KeyName}-{random.Next(1, 99999999)}}}";
-                RegistryPath = Path.Combine("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\CommandStore\\shell");
+                RegistryPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\CommandStore\\shell";
             }
             else
             {

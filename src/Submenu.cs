@@ -8,7 +8,6 @@ using System.Linq;
 using System.Security.AccessControl;
 using HelperFunctions;
 using Microsoft.Win32;
-using NLocalizer;
 using Right_Click_Shortcuts_Creator.Properties;
 
 namespace Right_Click_Shortcuts_Creator
@@ -240,12 +239,10 @@ namespace Right_Click_Shortcuts_Creator
             while (true)
             {
                 Random random = new Random();
-                // The format string has no placeholders, so this is just "SUBMENU" plus the
-                // number.
-                string keyName = string.Format("SUBMENU" + random.Next(1, 99999999), "");
+                string keyName = "SUBMENU" + random.Next(1, 99999999);
                 if (Parent != null)
                 {
-                    RegistryPath = Path.Combine("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\CommandStore\\shell");
+                    RegistryPath = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Explorer\\CommandStore\\shell";
                 }
                 else
                 {
