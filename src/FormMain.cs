@@ -311,11 +311,11 @@ namespace Right_Click_Shortcuts_Creator
 		{
 			if (propertyGrid.SelectedObject != null)
 			{
-				BrowsableAttribute isVisibleBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(propertyGrid.SelectedObject.GetType())["Hidden"].Attributes[typeof(BrowsableAttribute)];
-				isVisibleBrowsableAttribute.GetType().GetField("Browsable", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(isVisibleBrowsableAttribute, ((ContextMenuObject)propertyGrid.SelectedObject).Parent == null);
+				BrowsableAttribute hiddenBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(propertyGrid.SelectedObject.GetType())["Hidden"].Attributes[typeof(BrowsableAttribute)];
+				hiddenBrowsableAttribute.GetType().GetField("Browsable", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(hiddenBrowsableAttribute, ((ContextMenuObject)propertyGrid.SelectedObject).Parent == null);
 
-				BrowsableAttribute isEnabledBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(propertyGrid.SelectedObject.GetType())["Separator"].Attributes[typeof(BrowsableAttribute)];
-				isEnabledBrowsableAttribute.GetType().GetField("Browsable", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(isEnabledBrowsableAttribute, ((ContextMenuObject)propertyGrid.SelectedObject).Parent != null);
+				BrowsableAttribute separatorBrowsableAttribute = (BrowsableAttribute)TypeDescriptor.GetProperties(propertyGrid.SelectedObject.GetType())["Separator"].Attributes[typeof(BrowsableAttribute)];
+				separatorBrowsableAttribute.GetType().GetField("Browsable", System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(separatorBrowsableAttribute, ((ContextMenuObject)propertyGrid.SelectedObject).Parent != null);
 
 				// Mono's Refresh sets SelectedObjects again, which would call this handler again.
 				propertyGrid.SelectedObjectsChanged -= propertyGrid_SelectedObjectsChanged;
@@ -484,8 +484,7 @@ namespace Right_Click_Shortcuts_Creator
 				}
 				else if (subItem is Submenu)
 				{
-					Submenu sm = subItem as Submenu;
-					treeNodeSubmenu.Nodes.Add(CreateSubmenuTreeNode(sm));
+					treeNodeSubmenu.Nodes.Add(CreateSubmenuTreeNode((Submenu)subItem));
 				}
 			}
 
@@ -512,8 +511,7 @@ namespace Right_Click_Shortcuts_Creator
 
 			foreach (Submenu submenu in Submenu.Submenus)
 			{
-				TreeNode treeNodeSubmenu = CreateSubmenuTreeNode(submenu);
-				treeViewShortcuts.Nodes.Add(treeNodeSubmenu);
+				treeViewShortcuts.Nodes.Add(CreateSubmenuTreeNode(submenu));
 			}
 
 			Shortcut.GetShortcuts(RegistryHive.LocalMachine, value);
@@ -808,8 +806,7 @@ namespace Right_Click_Shortcuts_Creator
 					for (int i = 0; i < list.Count; i++)
 					{
 						if (IsAboveShortcutsLimit(false)) return false;
-						string file = list[i];
-						AddShortcut(file, FileSystemObject.File);
+						AddShortcut(list[i], FileSystemObject.File);
 						// Returning after the last file stops an empty submenu being opened when
 						// the count is a multiple of 16.
 						if (i + 1 == list.Count) return true;
@@ -856,8 +853,7 @@ namespace Right_Click_Shortcuts_Creator
 								for (int i = 0; i < directories.Length; i++)
 								{
 									if (IsAboveShortcutsLimit(false)) return;
-									string directory = directories[i];
-									AddShortcut(directory, FileSystemObject.Folder);
+									AddShortcut(directories[i], FileSystemObject.Folder);
 									if (i + 1 == directories.Length) return;
 									Math.DivRem(i + 1, 16, out int remainder);
 									if (remainder == 0)
@@ -1071,8 +1067,7 @@ namespace Right_Click_Shortcuts_Creator
 						}
 					}
 
-					string fileName = openFileDialog.FileNames[index];
-					AddShortcut(fileName, FileSystemObject.File);
+					AddShortcut(openFileDialog.FileNames[index], FileSystemObject.File);
 				}
 			}
 		}
@@ -1207,8 +1202,8 @@ namespace Right_Click_Shortcuts_Creator
 		/// </summary>
 		private void registrationToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			RegisterDialog rd = new RegisterDialog();
-			if (rd.ShowDialog().Equals(DialogResult.OK))
+			RegisterDialog registerDialog = new RegisterDialog();
+			if (registerDialog.ShowDialog().Equals(DialogResult.OK))
 			{
 				if (ValidateLicenseKey())
 				{
@@ -1243,8 +1238,8 @@ namespace Right_Click_Shortcuts_Creator
 
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			using About d = new About();
-			d.ShowDialog();
+			using About about = new About();
+			about.ShowDialog();
 		}
 
 		private void orderOnlineToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1322,8 +1317,7 @@ namespace Right_Click_Shortcuts_Creator
 		/// </summary>
 		private void treeViewShortcuts_DragDrop(object sender, DragEventArgs e)
 		{
-			bool isDataPresent = e.Data.GetDataPresent("System.Windows.Forms.TreeNode", false);
-			if (!isDataPresent)
+			if (!e.Data.GetDataPresent("System.Windows.Forms.TreeNode", false))
 			{
 				return;
 			}
@@ -1335,8 +1329,8 @@ namespace Right_Click_Shortcuts_Creator
 			{
 				return;
 			}
-			ContextMenuObject con = treeNodeDrag.Tag as ContextMenuObject;
-			if (con == null)
+			ContextMenuObject contextMenuObject = treeNodeDrag.Tag as ContextMenuObject;
+			if (contextMenuObject == null)
 			{
 				return;
 			}
@@ -1345,7 +1339,7 @@ namespace Right_Click_Shortcuts_Creator
 			// the new Parent, the old entry's delete is queued ahead of the clone's create, and
 			// the collection entry is removed before the clone's is added so limit counts never
 			// include both.
-			ContextMenuObject cloneContextMenuObject = (ContextMenuObject)con.Clone();
+			ContextMenuObject cloneContextMenuObject = (ContextMenuObject)contextMenuObject.Clone();
 			TreeNodeCollection treeNodeCollection;
 			if (treeNodeDrop != null)
 			{
@@ -1379,7 +1373,7 @@ namespace Right_Click_Shortcuts_Creator
 					// This is a reorder inside the same submenu. Only tree nodes move and the
 					// object is untouched, so the new order reaches the registry through
 					// IsContextMenuObjectsIndexChanged before Apply.
-					if ((con.Parent != null) && (con.Parent.Equals(submenu)))
+					if ((contextMenuObject.Parent != null) && (contextMenuObject.Parent.Equals(submenu)))
 					{
 						// Insert the cloned node at the new position
 						TreeNode treeNode = (TreeNode)treeNodeDrag.Clone();
@@ -1401,7 +1395,7 @@ namespace Right_Click_Shortcuts_Creator
 					// The target's limit is checked only when the item comes from outside the
 					// target's top-level tree. A move within one tree is never refused by the
 					// limit.
-					if (!IsInsideSameParent(con, submenu))
+					if (!IsInsideSameParent(contextMenuObject, submenu))
 					{
 						if (submenu.IsLimitHit())
 						{
@@ -1413,7 +1407,7 @@ namespace Right_Click_Shortcuts_Creator
 				}
 				else
 				{
-					if (con.Parent == null)
+					if (contextMenuObject.Parent == null)
 					{
 						return;
 					}
@@ -1425,7 +1419,7 @@ namespace Right_Click_Shortcuts_Creator
 			}
 			else
 			{
-				if (con.Parent == null)
+				if (contextMenuObject.Parent == null)
 				{
 					return;
 				}
@@ -1438,9 +1432,9 @@ namespace Right_Click_Shortcuts_Creator
 			dropTreeNode.Tag = cloneContextMenuObject;
 
 			// Remove the original object from the registry & add the new one
-			con.DeleteCollectionEntry();
+			contextMenuObject.DeleteCollectionEntry();
 			// A submenu is removed with Remove rather than Delete.
-			_tasksQueue.Enqueue(con is Submenu ? new Task(((Submenu)con).Remove) : new Task(con.Delete));
+			_tasksQueue.Enqueue(contextMenuObject is Submenu ? new Task(((Submenu)contextMenuObject).Remove) : new Task(contextMenuObject.Delete));
 
 			cloneContextMenuObject.AddCollectionEntry();
 			_tasksQueue.Enqueue(new Task(cloneContextMenuObject.Create));
@@ -1537,7 +1531,7 @@ namespace Right_Click_Shortcuts_Creator
 
 				if (offsetY < (treeNodeOver.Bounds.Height / 2))
 				{
-					int dropIndex = SetTreeNodeDropIndex(treeNodeOver, false);
+					int dropIndex = GetTreeNodeDropIndex(treeNodeOver, false);
 					if (IsEqualDropIndex(dropIndex)) return;
 					_dropIndex = dropIndex;
 					Refresh();
@@ -1545,7 +1539,7 @@ namespace Right_Click_Shortcuts_Creator
 				}
 				else
 				{
-					int dropIndex = SetTreeNodeDropIndex(treeNodeOver, true);
+					int dropIndex = GetTreeNodeDropIndex(treeNodeOver, true);
 					if (IsEqualDropIndex(dropIndex)) return;
 					_dropIndex = dropIndex;
 					Refresh();
@@ -1554,7 +1548,7 @@ namespace Right_Click_Shortcuts_Creator
 			}
 			else
 			{
-				int dropIndex = SetTreeNodeDropIndex(treeNodeOver, true);
+				int dropIndex = GetTreeNodeDropIndex(treeNodeOver, true);
 				if (IsEqualDropIndex(dropIndex)) return;
 				_dropIndex = dropIndex;
 				Refresh();
@@ -1657,7 +1651,7 @@ namespace Right_Click_Shortcuts_Creator
 		/// A submenu returns its child count so the item is appended. Other nodes return Index or
 		/// Index+1, e.g. 2 or 3 for the node at index 2.
 		/// </summary>
-		private static int SetTreeNodeDropIndex(TreeNode treeNode, bool nodeBelow)
+		private static int GetTreeNodeDropIndex(TreeNode treeNode, bool nodeBelow)
 		{
 			if (treeNode.Tag is Submenu)
 			{
