@@ -80,8 +80,7 @@ namespace Right_Click_Shortcuts_Creator
             {
                 if (registryKey != null)
                 {
-                    string[] subKeyNames = registryKey.GetSubKeyNames();
-                    foreach (string subKey in subKeyNames)
+                    foreach (string subKey in registryKey.GetSubKeyNames())
                     {
                         if (subKey.StartsWith("SHORTCUT-", StringComparison.OrdinalIgnoreCase))
                         {
@@ -261,8 +260,7 @@ namespace Right_Click_Shortcuts_Creator
             {
                 if (registryKey != null)
                 {
-                    string[] subKeyNames = registryKey.GetSubKeyNames();
-                    foreach (string subKeyName in subKeyNames)
+                    foreach (string subKeyName in registryKey.GetSubKeyNames())
                     {
                         // On a name collision it starts over with a new random number. This
                         // recursion has no depth limit.

@@ -194,8 +194,7 @@ namespace Right_Click_Shortcuts_Creator
             {
                 if (registryKey != null)
                 {
-                    string[] subKeys = registryKey.GetSubKeyNames();
-                    foreach (string subKey in subKeys)
+                    foreach (string subKey in registryKey.GetSubKeyNames())
                     {
                         using (RegistryKey subRegistryKey = registryKey.OpenSubKey(subKey))
                         {
